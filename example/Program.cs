@@ -47,10 +47,10 @@ public static class Program {
 
 		Fade body = Faded<Fade>("Body_NoGenitals_Low");
 		body.grabber0 = new Material("grabber0");
-		body.grabber1 = body.GetComponent<Renderer>().material;
+		body.grabber1 = body.GetComponent<Renderer>().sharedMaterial;
 		Trachea_Fade trachea = Faded<Trachea_Fade>("Nose_Model");
 		trachea.grabber0 = new Material("grabber0");
-		trachea.grabber1 = trachea.GetComponent<Renderer>().material;
+		trachea.grabber1 = trachea.GetComponent<Renderer>().sharedMaterial;
 
 		GameObject master = Make("MasterScript", typeof(Info), typeof(LabelSOUND), typeof(Help), typeof(ObjectsMediator),
 		                         typeof(OpenCloseMenu), typeof(LoadScene), typeof(UIManagerScript), typeof(UIManger),
@@ -218,7 +218,7 @@ public static class Program {
 		foreach(Component c in o.GetComponents<Component>())
 		{
 			state += c switch {
-				Renderer r => $" material={r.material.name} alpha={r.material.color.a:0.###}",
+				Renderer r => $" material={r.sharedMaterial.name} alpha={r.sharedMaterial.color.a:0.###}",
 				Animator a => $" Animator enabled={a.enabled}" + string.Concat(a.bools.Select(b => $" {b.Key}={b.Value}")),
 				AudioSource a => " AudioSource " + (a.isPlaying ? "playing" : a.isPaused ? "paused" : "stopped"),
 				Image i => $" Image enabled={i.enabled}",

@@ -22,6 +22,7 @@ public class Fade : MonoBehaviour {
             // Alpha moves toward 0 by deltaTime*2 of the gap each frame. At 60 fps, an alpha of 1
             // becomes about 0.967.
             float alphaValue = Mathf.Lerp(GetComponent<Renderer>().material.color.a, 0 , Time.deltaTime * fadeLerpConstant);
+            Destroy(GetComponent<Renderer>().material);
             GetComponent<Renderer>().material = grabber0;
             GetComponent<Renderer>().material.color = new Color(GetComponent<Renderer>().material.color.r, GetComponent<Renderer>().material.color.g, GetComponent<Renderer>().material.color.b, alphaValue);
         }

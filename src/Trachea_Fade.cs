@@ -22,6 +22,7 @@ public class Trachea_Fade : MonoBehaviour {
 			// Alpha is read before the material swap, so the fade continues from the previous
 			// material's alpha.
 			float valueAlpha = Mathf.Lerp (GetComponent<Renderer>().material.color.a, 0.0f, Time.deltaTime * fadeLerpConstant);
+			Destroy(GetComponent<Renderer>().material);
 			GetComponent<Renderer>().material = grabber0;
 			
 			GetComponent<Renderer>().material.color = new Color (GetComponent<Renderer>().material.color.r, GetComponent<Renderer>().material.color.g, GetComponent<Renderer>().material.color.b, valueAlpha);
@@ -34,6 +35,7 @@ public class Trachea_Fade : MonoBehaviour {
 			// Switches back to grabber1 only once alpha reaches 0.5, halfway through fading in.
 			if (GetComponent<Renderer>().material.color.a >= 0.5f)
 			{
+				Destroy(GetComponent<Renderer>().material);
 				GetComponent<Renderer>().material = grabber1;	
 			}
 			

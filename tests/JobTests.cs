@@ -31,7 +31,7 @@ public class JobTests {
 	static bool Active (string name) { return O(name).activeSelf; }
 	static Animator Animator (string name) { return O(name).GetComponent<Animator>(); }
 	static bool Hidden (string name) { return Animator(name).GetBool("isHidden"); }
-	static Material Material (string name) { return O(name).GetComponent<Renderer>().material; }
+	static Material Material (string name) { return O(name).GetComponent<Renderer>().sharedMaterial; }
 	static float Scale (string name) { return O(name).transform.localScale.x; }
 	static LabelSOUND Label { get { return O("MasterScript").GetComponent<LabelSOUND>(); } }
 	static AudioSource Audio (int n) { return Label.labelSOUND[n].GetComponent<AudioSource>(); }
@@ -172,7 +172,10 @@ public class JobTests {
 
 	[Fact]
 	public void BodyFadeFallsAndStops () {
-		Run("Body_NoGenitals_Low Fade gotoAlpha1", "update 10");
+		Run("Body_NoGenitals_Low Fade gotoAlpha1", "update 1");
+		int materials = UnityEngine.Material.alive.Count;
+		Run("update 9");
+		Assert.Equal(materials, UnityEngine.Material.alive.Count);
 		float alpha = Material("Body_NoGenitals_Low").color.a;
 		Assert.Equal("grabber0", Material("Body_NoGenitals_Low").name);
 		Assert.InRange(alpha, 0.6f, 0.8f);
@@ -182,7 +185,9 @@ public class JobTests {
 
 	[Fact]
 	public void TracheaFadesOutAndBackOnGrabber1 () {
-		Run("Nose_Model Trachea_Fade gotoAlpha1", "update 120");
+		Run("Nose_Model Trachea_Fade gotoAlpha1", "update 1");
+		int materials = UnityEngine.Material.alive.Count;
+		Run("update 119");
 		Assert.Equal("grabber0", Material("Nose_Model").name);
 		Assert.True(Material("Nose_Model").color.a < 0.05f);
 
@@ -193,6 +198,8 @@ public class JobTests {
 		Run("update 20");
 		Assert.Equal("grabber1", Material("Nose_Model").name);
 		Assert.True(Material("Nose_Model").color.a > 0.5f);
+		// Each swap destroys the copy it leaves behind.
+		Assert.True(UnityEngine.Material.alive.Count <= materials);
 	}
 
 	[Fact]

@@ -54,7 +54,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Component
+	public class Component : Object
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
@@ -84,14 +84,40 @@ namespace UnityEngine
 		}
 	}
 
-	public class Material
+	public class Object
 	{
-		public string name;
-		public Color color = new Color(1, 1, 1, 1);
-		public Material (string name) { this.name = name; }
+		/// <summary>Only materials are destroyed here.</summary>
+		public static void Destroy (Object obj) { Material.alive.Remove(obj as Material); }
 	}
 
-	public class Renderer : Component { public Material material; }
+	public class Material : Object
+	{
+		/// <summary>Materials made and not yet destroyed.</summary>
+		public static HashSet<Material> alive = new HashSet<Material>();
+
+		public string name;
+		public Color color = new Color(1, 1, 1, 1);
+		public Material (string name) { this.name = name; alive.Add(this); }
+		public Material (Material source) : this(source.name) { color = source.color; }
+	}
+
+	/// <summary>Reading material gives this renderer its own copy of the shared one, made once.</summary>
+	public class Renderer : Component
+	{
+		public Material sharedMaterial;
+		Material copy;
+
+		public Material material
+		{
+			get
+			{
+				if(sharedMaterial != null && sharedMaterial != copy)
+					sharedMaterial = copy = new Material(sharedMaterial);
+				return copy;
+			}
+			set { sharedMaterial = value; }
+		}
+	}
 
 	public class Animator : Behaviour
 	{
