@@ -9,7 +9,7 @@ public class LabelSOUND : MonoBehaviour {
 
 	public GameObject[] labelSOUND;
 
-	Fade manager;
+	Fade bodyFade;
 
 
 	//*******HIDE/SHOW COMPONENTS ******************
@@ -51,7 +51,7 @@ public class LabelSOUND : MonoBehaviour {
 	Model = GameObject.Find("Respiratory System_Low_Final_R");
 
 	// The body object must be active at load and carry Fade.
-	manager = GameObject.Find("Body_NoGenitals_Low").GetComponent<Fade>();
+	bodyFade = GameObject.Find("Body_NoGenitals_Low").GetComponent<Fade>();
     
 
 	label_all_False();
@@ -100,7 +100,7 @@ public class LabelSOUND : MonoBehaviour {
 								
 								// Repeated each pass with the same effect: the body starts fading
 								// out.
-								manager.gotoAlpha1();
+								bodyFade.gotoAlpha1();
 					
 								
 						}
@@ -163,7 +163,7 @@ public class LabelSOUND : MonoBehaviour {
 						labelSOUND[0].GetComponent<AudioSource>().Play();
 
 
-						manager.gotoAlpha1();
+						bodyFade.gotoAlpha1();
 					
 						}
 
