@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ScaleLerp : MonoBehaviour {
 	public GameObject[] PartName;
-	private int countPartName;
+	private int scalePartName;
 	// Use this for initialization
 	void Start () {
 	
@@ -16,7 +16,7 @@ public class ScaleLerp : MonoBehaviour {
 	void Update () 
 	{
 		// Any value other than 0 or 1 leaves the scales untouched.
-		if(countPartName == 1)
+		if(scalePartName == 1)
 		{
 			for (int i = 0; i < PartName.Length; i++)
 			{
@@ -28,7 +28,7 @@ public class ScaleLerp : MonoBehaviour {
 			}
 		}
 		
-		if(countPartName == 0)
+		if(scalePartName == 0)
 		{
 			for (int i = 0; i < PartName.Length; i++)
 			{
@@ -41,11 +41,11 @@ public class ScaleLerp : MonoBehaviour {
 	
 	public void upLabel()
 	{
-		countPartName = 1;
+		scalePartName = 1;
 	}
 	
 	public void downLabel()
 	{
-		countPartName = 0;
+		scalePartName = 0;
 	}
 }
