@@ -9,14 +9,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of the scripts, run as the example joins them: its scene, Start, typed commands
+/// Tests of the scripts, run as the example joins them: its scene, Start, typed commands
 /// and frames.
 /// </summary>
-public class JobTests {
+public class ScriptTests {
 
 	const string Select = "MasterScript ObjectsMediator selectCurrentTarget Two_Lungs_Model ";
 
-	public JobTests () {
+	public ScriptTests () {
 		Program.Load();
 	}
 
